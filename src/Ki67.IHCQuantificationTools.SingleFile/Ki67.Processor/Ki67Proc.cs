@@ -11,8 +11,9 @@ namespace Ki67Processor
             var layer = new ObjectLayer { Map = new int[img.Width, img.Height] };
             int stained = 0;
             Parallel.For (0, img.Width, x => {
-                for (int y = 0; y < img.Height; y++) {
-                    var color = img.GetPixel (x, y);
+                for (int y = 0; y < layer.Map.GetLength (1); y++) {
+                    Color color;
+                    lock (img) color = img.GetPixel (x, y);
                     if (color.GetBrightness () < 0.75) {
                         layer.Map [x, y] = color.R > color.B ? 2 : 1;
                         Interlocked.Increment (ref stained);
