@@ -1,4 +1,4 @@
-ki67.exe: src/*/*/*.cs stubs/*.cs
+ki67.exe: src/*/*.cs stubs/*.cs
 	mcs -r:System.Drawing -out:$@ $^
 
 test: ki67.exe
